@@ -77,11 +77,7 @@ public static class Scene
 		// Section one: solid geometry.
 		RALVOVELSectionOne one = controller.AddComponent<RALVOVELSectionOne>();
 		RALVOVELSecOneMenu oneMenu = controller.AddComponent<RALVOVELSecOneMenu>();
-		GameObject panel = menu.pnl_FuncMenu[0];
-		one.mainCam = mainCam;
-		one.shadowCaster = shadowCaster;
-		one.text_ExampleName = exampleName;
-		one.UI_Btn_Return = Widget("S1Return", panel);
+		GameObject panel = Section(one, "S1", menu.pnl_FuncMenu[0], shadowCaster, exampleName);
 		one.UI_Btns_SectionOne = Hidden(Widgets("S1Q", 10, lists));
 		one.toggles_Func = Toggles(panel, "", "S1Trans", "S1Point", "S1Comment", "S1Letter", "S1Anim");
 		one.toggles_Func_Disabled = Toggles(panel, "Off", "S1Trans", "S1Point", "S1Comment", "S1Letter", "S1Anim");
@@ -101,11 +97,7 @@ public static class Scene
 		RALVOVELSectionTwo two = controller.AddComponent<RALVOVELSectionTwo>();
 		RALVOVELSecTwoMenu twoMenu = controller.AddComponent<RALVOVELSecTwoMenu>();
 		RALVOVELOrthMenu orthMenu = controller.AddComponent<RALVOVELOrthMenu>();
-		panel = menu.pnl_FuncMenu[1];
-		two.mainCam = mainCam;
-		two.shadowCaster = shadowCaster;
-		two.text_ExampleName = exampleName;
-		two.UI_Btn_Return = Widget("S2Return", panel);
+		panel = Section(two, "S2", menu.pnl_FuncMenu[1], shadowCaster, exampleName);
 		two.UI_Btns_SectionTwo = Hidden(Widgets("S2Q", 9, lists));
 		two.toggles_Func = Toggles(panel, "", "S2Next", "S2Reset", "S2Slider");
 		two.toggles_Func_Disabled = Toggles(panel, "Off", "S2Next", "S2Reset");
@@ -142,11 +134,7 @@ public static class Scene
 		RALVOVELSectionThree three = controller.AddComponent<RALVOVELSectionThree>();
 		RALVOVELSecThreeMenu threeMenu = controller.AddComponent<RALVOVELSecThreeMenu>();
 		RALVOVELMoveMenu moveMenu = controller.AddComponent<RALVOVELMoveMenu>();
-		panel = menu.pnl_FuncMenu[2];
-		three.mainCam = mainCam;
-		three.shadowCaster = shadowCaster;
-		three.text_ExampleName = exampleName;
-		three.UI_Btn_Return = Widget("S3Return", panel);
+		panel = Section(three, "S3", menu.pnl_FuncMenu[2], shadowCaster, exampleName);
 		three.UI_Btns_SectionThree = Hidden(Widgets("S3Q", 5, lists));
 		three.toggles_Func = Toggles(panel, "", "S3Next", "S3Reset", "S3Slider");
 		three.toggles_Func_Disabled = Toggles(panel, "Off", "S3Next", "S3Reset");
@@ -188,6 +176,16 @@ public static class Scene
 	static void Set(object target, string field, object value)
 	{
 		target.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance).SetValue(target, value);
+	}
+
+	/// <summary>The fields every section has; returns its function panel.</summary>
+	static GameObject Section(MonoBehaviour section, string prefix, GameObject panel, GameObject shadowCaster, GameObject exampleName)
+	{
+		Set(section, "mainCam", mainCam);
+		Set(section, "shadowCaster", shadowCaster);
+		Set(section, "text_ExampleName", exampleName);
+		Set(section, "UI_Btn_Return", Widget(prefix + "Return", panel));
+		return panel;
 	}
 
 	static GameObject Obj(string name, GameObject parent) { return Obj(name, parent, Vector3.zero); }
