@@ -9,8 +9,8 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
-	public enum RenderingPath { UsePlayerSettings = -1, VertexLit = 0, Forward = 1, DeferredLighting = 2 }
-	public enum LightShadows { None = 0, Hard = 1, Soft = 2 }
+	public enum RenderingPath { UsePlayerSettings = -1, Forward = 1, DeferredLighting = 2 }
+	public enum LightShadows { None = 0, Hard = 1 }
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
@@ -366,7 +366,7 @@ namespace UnityEngine
 	public class BoxCollider : Collider
 	{
 		public Vector3 center;
-		public Vector3 size = Vector3.one;
+		public Vector3 size = new Vector3(1, 1, 1);
 	}
 
 	public static class Physics
