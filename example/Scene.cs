@@ -99,11 +99,9 @@ public static class Scene
 		RALVOVELOrthMenu orthMenu = controller.AddComponent<RALVOVELOrthMenu>();
 		panel = Section(two, "S2", menu.pnl_FuncMenu[1], shadowCaster, exampleName);
 		two.UI_Btns_SectionTwo = Hidden(Widgets("S2Q", 9, lists));
-		two.toggles_Func = Toggles(panel, "", "S2Next", "S2Reset", "S2Slider");
-		two.toggles_Func_Disabled = Toggles(panel, "Off", "S2Next", "S2Reset");
+		StepToggles(two, "S2", panel, two.AnimProgress);
 		two.toggles_Func_Orth = Toggles(panel, "", "S2Light1", "S2Light2", "S2Light3", "S2View1", "S2View2");
 		two.orthOrigin = orthOrigin.transform;
-		two.toggles_Func[2].AddComponent<UIScrollBar>().onChange.Add(new EventDelegate(two.AnimProgress));
 		twoMenu.ui_CatalogueToggle = Hidden(Widget("S2Catalogue", null));
 		int[] twoExamples = { 1, 1, 1, 1, 1, 1, 1, 13, 3 };
 		for(int q = 0; q < 9; q++)
@@ -136,10 +134,8 @@ public static class Scene
 		RALVOVELMoveMenu moveMenu = controller.AddComponent<RALVOVELMoveMenu>();
 		panel = Section(three, "S3", menu.pnl_FuncMenu[2], shadowCaster, exampleName);
 		three.UI_Btns_SectionThree = Hidden(Widgets("S3Q", 5, lists));
-		three.toggles_Func = Toggles(panel, "", "S3Next", "S3Reset", "S3Slider");
-		three.toggles_Func_Disabled = Toggles(panel, "Off", "S3Next", "S3Reset");
+		StepToggles(three, "S3", panel, three.AnimProgress);
 		three.toggles_Func_Move = Toggles(panel, "", "MovePlus", "MoveMinus", "MoveReset", "MoveMode", "AxisX", "AxisY", "AxisZ");
-		three.toggles_Func[2].AddComponent<UIScrollBar>().onChange.Add(new EventDelegate(three.AnimProgress));
 		moveMenu.Btns_Value = new GameObject[] { three.toggles_Func_Move[0], three.toggles_Func_Move[1] };
 		moveMenu.Toggle_MoveMethod = new GameObject[] { three.toggles_Func_Move[2], three.toggles_Func_Move[3] };
 		moveMenu.Toggle_MoveAxis = new GameObject[] { three.toggles_Func_Move[4], three.toggles_Func_Move[5], three.toggles_Func_Move[6] };
@@ -186,6 +182,15 @@ public static class Scene
 		Set(section, "text_ExampleName", exampleName);
 		Set(section, "UI_Btn_Return", Widget(prefix + "Return", panel));
 		return panel;
+	}
+
+	/// <summary>Next, Reset and the slider that scrubs the example's clip, with greyed twins.</summary>
+	static void StepToggles(MonoBehaviour section, string prefix, GameObject panel, EventDelegate.Callback progress)
+	{
+		GameObject[] toggles = Toggles(panel, "", prefix + "Next", prefix + "Reset", prefix + "Slider");
+		toggles[2].AddComponent<UIScrollBar>().onChange.Add(new EventDelegate(progress));
+		Set(section, "toggles_Func", toggles);
+		Set(section, "toggles_Func_Disabled", Toggles(panel, "Off", prefix + "Next", prefix + "Reset"));
 	}
 
 	static GameObject Obj(string name, GameObject parent) { return Obj(name, parent, Vector3.zero); }

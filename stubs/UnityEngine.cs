@@ -537,7 +537,7 @@ namespace UnityEngine
 		internal static List<Object> destroyQueue = new List<Object>();
 		static HashSet<Component> started = new HashSet<Component>();
 		static List<Routine> routines = new List<Routine>();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		class Routine
 		{
@@ -644,12 +644,11 @@ namespace UnityEngine
 		/// <summary>Calls a message method by name, private or inherited, as Unity does.</summary>
 		internal static void Invoke(Component target, string methodName, params object[] args)
 		{
-			Type type = target.GetType();
-			string key = type.FullName + "." + methodName;
+			var key = (target.GetType(), methodName);
 			MethodInfo method;
 			if (!methods.TryGetValue(key, out method))
 			{
-				for (Type t = type; method == null && t != null; t = t.BaseType)
+				for (Type t = key.Item1; method == null && t != null; t = t.BaseType)
 					method = t.GetMethod(methodName, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				methods[key] = method;
 			}
