@@ -98,9 +98,10 @@ public class RALVOVELOrthMenu : MonoBehaviour {
 			ActiveFloor(false);
 			vQit.GetMesh().animation.clip = ani;
 			// The clip starts 0.2 seconds after the camera begins moving. The step objects switch
-			// at once, and the after objects switch once the clip length has passed.
-			StartCoroutine(OrthoAnim(0.2f));
-			StartCoroutine(ToggleStepObj(vQit, 0, true, ani.length));
+			// at once, and the after objects switch once the clip length has passed. Both run on the
+			// copy, so they end when the copy is destroyed.
+			vQit.StartCoroutine(OrthoAnim(0.2f));
+			vQit.StartCoroutine(ToggleStepObj(vQit, 0, true, ani.length));
 			
 			DisableLight();
 		}

@@ -265,7 +265,8 @@ public class RALVOVELSectionOne : MonoBehaviour {
 			PlayAnimation(animModels, clip, 0, 1);
 		} else if(!vQi.GetFlag_AnimDirec()) {
 			PlayAnimation(animModels, clip, 1, -1);
-			StartCoroutine(AnimationBack(models, animModels, clip.length));
+			// Runs on the copy, so it ends when the copy is destroyed.
+			vQi.StartCoroutine(AnimationBack(models, animModels, clip.length));
 		} else {
 			Objs_Active(animModels, false);
 			Objs_Active(models, true);

@@ -317,7 +317,8 @@ public class RALVOVELSectionThree : MonoBehaviour {
 		curAnim.clip = stepClip;
 		curAnim.Play();
 
-		StartCoroutine(ToggleStepObj(vQt, curStep, true, stepClip.length));
+		// Runs on the copy, so it ends when the copy is destroyed.
+		vQt.StartCoroutine(ToggleStepObj(vQt, curStep, true, stepClip.length));
 
 		curStep++;
 	}

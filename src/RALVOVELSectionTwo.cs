@@ -356,7 +356,8 @@ public class RALVOVELSectionTwo : MonoBehaviour {
 		curAnim.clip = stepClip;
 		curAnim.Play();
 		
-		StartCoroutine(ToggleStepObj(vQt, curStep, true, stepClip.length));
+		// Runs on the copy, so it ends when the copy is destroyed.
+		vQt.StartCoroutine(ToggleStepObj(vQt, curStep, true, stepClip.length));
 		
 		// Only question index 2 has a camera move per step, applied with the pre-increment
 		// curStep.

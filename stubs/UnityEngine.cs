@@ -19,6 +19,11 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 	}
 
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
+	}
+
 	public class Object
 	{
 		public string name;
@@ -160,7 +165,12 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public void SetActive(bool value) { active = value; }
+		/// <summary>Throws on a destroyed object, as Unity does.</summary>
+		public void SetActive(bool value)
+		{
+			if (destroyed) throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
+			active = value;
+		}
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy
 		{

@@ -77,6 +77,10 @@ public class JobTests : Start
 		Assert.True(On("S1Trans") && On("S1LetterOff") && On("S1AnimOff"));
 		Assert.False(On("S1Letter") || On("S1Anim") || On("S1TransOff"));
 		Assert.Equal(LightShadows.None, G("ShadowCaster").light.shadows);
+
+		// Another example before an animation has played back: the old copy is left alone.
+		Run("click S1Q1-3", "click S1Anim", "click S1Anim", "click S1Q1-1", "wait 2.1");
+		Assert.True(On("Solid"));
 	}
 
 	[Fact]
@@ -97,6 +101,8 @@ public class JobTests : Start
 		Run("drag 700 300 100 0", "click S2Reset", "wait 0.1");
 		Near(new Vector3(20, 30, 0), Cam.eulerAngles);
 		Assert.False(On("Step1"));
+		Run("click S2Next", "click S2Reset", "wait 1.1");
+		Assert.False(On("Step1After"));
 
 		for(int i = 0; i < 7; i++) Run("click S2Next");
 		Run("wait 1.1");
@@ -153,6 +159,8 @@ public class JobTests : Start
 
 		Run("click S2Return");
 		Assert.True(On("Floor"));
+		Run("click S2Q7", "click S2View1", "click S2Return", "wait 1.1");
+		Assert.True(On("Floor"));
 	}
 
 	[Fact]
@@ -167,7 +175,7 @@ public class JobTests : Start
 		Run("click S3Reset");
 		Assert.False(On("Step1"));
 
-		Run("click S3Q1-4");
+		Run("click S3Next", "click S3Q1-4", "wait 1.1");
 		Assert.Equal("S3Q1E4", Label);
 		Run("click S3Return", "click S3Q2", "slide S3Slider 0.4", "wait 0.5");
 		Assert.Equal(0.4f, Time("Mesh") / 1f, 3);
