@@ -145,17 +145,17 @@ public class RALVOVELMoveMenu : MonoBehaviour {
     {
         // The old axis toggle is tweened back before the new one plays, so only one axis shows as
         // selected.
-        EixtAixs(curAxis);
+        ExitAxis(curAxis);
         SetAxis(0);
     }
     void ToggleAxisY_Click(GameObject obj)
     {
-        EixtAixs(curAxis);
+        ExitAxis(curAxis);
         SetAxis(1);
     }
     void ToggleAxisZ_Click(GameObject obj)
     {
-        EixtAixs(curAxis);
+        ExitAxis(curAxis);
         SetAxis(2);
     }
 
@@ -196,7 +196,7 @@ public class RALVOVELMoveMenu : MonoBehaviour {
         }
     }
 
-    private void EixtAixs(int axis)
+    private void ExitAxis(int axis)
     {
         PlayTween(Toggle_MoveAxis[axis], false);
 
