@@ -362,12 +362,12 @@ public class RALVOVELSectionTwo : MonoBehaviour {
 		// Only question index 2 has a camera move per step, applied with the pre-increment
 		// curStep.
 		if(curQuestion == 2)
-			QuestionSixStep(vQt);
+			QuestionThreeStep(vQt);
 		
 		curStep++;
 	}
 
-	private void QuestionSixStep(RALVOVELQuizInfoTwo vQt) {
+	private void QuestionThreeStep(RALVOVELQuizInfoTwo vQt) {
 		
 		// Step 0 frees camera rotation before moving so the tween is not fought by the camera
 		// control; step 1 and step 6 only reposition the camera, each over 2 s.
