@@ -62,12 +62,12 @@ public class RALVOVELSecOneMenu : MonoBehaviour
         UIEventListener.Get(ui_QuestionOne_Btn[7]).onClick = QuestionOne_Eight_Click;
         UIEventListener.Get(ui_QuestionOne_Btn[8]).onClick = QuestionOne_Nine_Click;
         UIEventListener.Get(ui_QuestionOne_Btn[9]).onClick = QuestionOne_Ten_Click;
-        UIEventListener.Get(ui_QuestionOne_Btn[10]).onClick = QuestionOne_TOne_Click;
-        UIEventListener.Get(ui_QuestionOne_Btn[11]).onClick = QuestionOne_TTwo_Click;
-        UIEventListener.Get(ui_QuestionOne_Btn[12]).onClick = QuestionOne_TThree_Click;
-        UIEventListener.Get(ui_QuestionOne_Btn[13]).onClick = QuestionOne_TFour_Click;
-        UIEventListener.Get(ui_QuestionOne_Btn[14]).onClick = QuestionOne_TFive_Click;
-        UIEventListener.Get(ui_QuestionOne_Btn[15]).onClick = QuestionOne_TSix_Click;
+        UIEventListener.Get(ui_QuestionOne_Btn[10]).onClick = QuestionOne_Eleven_Click;
+        UIEventListener.Get(ui_QuestionOne_Btn[11]).onClick = QuestionOne_Twelve_Click;
+        UIEventListener.Get(ui_QuestionOne_Btn[12]).onClick = QuestionOne_Thirteen_Click;
+        UIEventListener.Get(ui_QuestionOne_Btn[13]).onClick = QuestionOne_Fourteen_Click;
+        UIEventListener.Get(ui_QuestionOne_Btn[14]).onClick = QuestionOne_Fifteen_Click;
+        UIEventListener.Get(ui_QuestionOne_Btn[15]).onClick = QuestionOne_Sixteen_Click;
 
         // Question Two
         UIEventListener.Get(ui_QuestionTwo_Btn[0]).onClick = QuestionTwo_One_Click;
@@ -318,38 +318,37 @@ public class RALVOVELSecOneMenu : MonoBehaviour
         QuizBtnSwitch(ui_QuestionOne_Btn[9], true);
     }
 
-    void QuestionOne_TOne_Click(GameObject obj)
+    void QuestionOne_Eleven_Click(GameObject obj)
     {
-        // Button 10 maps to example 10. Handler names past Ten use a T prefix, but the indices
-        // stay zero-based and sequential up to 15.
+        // Button 10 maps to example 10; the indices stay zero-based and sequential up to 15.
         vSo.SelectExample(0, 10);
         QuizBtnSwitch(ui_QuestionOne_Btn[10], true);
     }
 
-    void QuestionOne_TTwo_Click(GameObject obj)
+    void QuestionOne_Twelve_Click(GameObject obj)
     {
         vSo.SelectExample(0, 11);
         QuizBtnSwitch(ui_QuestionOne_Btn[11], true);
     }
 
-    void QuestionOne_TThree_Click(GameObject obj)
+    void QuestionOne_Thirteen_Click(GameObject obj)
     {
         vSo.SelectExample(0, 12);
         QuizBtnSwitch(ui_QuestionOne_Btn[12], true);
     }
 
-    void QuestionOne_TFour_Click(GameObject obj)
+    void QuestionOne_Fourteen_Click(GameObject obj)
     {
         vSo.SelectExample(0, 13);
         QuizBtnSwitch(ui_QuestionOne_Btn[13], true);
     }
-    void QuestionOne_TFive_Click(GameObject obj)
+    void QuestionOne_Fifteen_Click(GameObject obj)
     {
         vSo.SelectExample(0, 14);
         QuizBtnSwitch(ui_QuestionOne_Btn[14], true);
     }
 
-    void QuestionOne_TSix_Click(GameObject obj)
+    void QuestionOne_Sixteen_Click(GameObject obj)
     {
         vSo.SelectExample(0, 15);
         QuizBtnSwitch(ui_QuestionOne_Btn[15], true);
