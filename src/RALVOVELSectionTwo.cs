@@ -286,10 +286,10 @@ public class RALVOVELSectionTwo : MonoBehaviour {
 		for(int j = 0; j < objs.Length; j++)
 			objs[j].SetActive(active);
 		
-		GameObject[] objs2 = vQit.GetStepObjHide(step);
+		GameObject[] objsHide = vQit.GetStepObjHide(step);
 		
-		for(int j = 0; j < objs2.Length; j++)
-			objs2[j].SetActive(!active);
+		for(int j = 0; j < objsHide.Length; j++)
+			objsHide[j].SetActive(!active);
 		
 		yield return new WaitForSeconds(time);
 		
@@ -298,10 +298,10 @@ public class RALVOVELSectionTwo : MonoBehaviour {
 		for(int k = 0; k < objsAfter.Length; k++)
 			objsAfter[k].SetActive(active);
 		
-		GameObject[] objsAfter2 = vQit.GetStepObjHideAfter(step);
+		GameObject[] objsHideAfter = vQit.GetStepObjHideAfter(step);
 		
-		for(int k = 0; k < objsAfter2.Length; k++)
-			objsAfter2[k].SetActive(!active);
+		for(int k = 0; k < objsHideAfter.Length; k++)
+			objsHideAfter[k].SetActive(!active);
 	}
 	
 	public void AnimProgress() {
