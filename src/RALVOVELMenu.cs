@@ -7,7 +7,7 @@ public class RALVOVELMenu : MonoBehaviour {
     /// </summary>
     const int MENU_LEVEL_ENTERANCE = 0;
     const int MENU_LEVEL_SECTIONS = 1;
-    const int MENU_LEVEL_QUIZLIST = 2;
+    public const int MENU_LEVEL_QUIZLIST = 2;
     const int MENU_LEVEL_QUIZ = 3;
 
     const int MENU_SECTION_GEOMETRY = 0;

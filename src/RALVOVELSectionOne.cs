@@ -333,7 +333,7 @@ public class RALVOVELSectionOne : MonoBehaviour {
 
 	private void BtnReturn_Click(GameObject obj) {
 		vMu.InisSecOneQuizList();
-		vMu.SetLevel(2);
+		vMu.SetLevel(RALVOVELMenu.MENU_LEVEL_QUIZLIST);
 		vSom.QuizBtnSwitch(null, false);
 		vSom.QuestionMenu(curQuestion, false);
 

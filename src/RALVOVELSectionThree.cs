@@ -325,7 +325,7 @@ public class RALVOVELSectionThree : MonoBehaviour {
 
 	private void BtnReturn_Click(GameObject obj) {
 		vMu.InisSecThreeQuizList();
-		vMu.SetLevel(2);
+		vMu.SetLevel(RALVOVELMenu.MENU_LEVEL_QUIZLIST);
 		vSem.QuizBtnSwitch(null, false);
 		vSem.QuestionMenu(curQuestion, false);
 		

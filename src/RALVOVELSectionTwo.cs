@@ -445,7 +445,7 @@ public class RALVOVELSectionTwo : MonoBehaviour {
 		}
 
 		vMu.InisSecTwoQuizList();
-		vMu.SetLevel(2);
+		vMu.SetLevel(RALVOVELMenu.MENU_LEVEL_QUIZLIST);
 		vStm.QuizBtnSwitch(null, false);
 		vStm.QuestionMenu(curQuestion, false);
 		
