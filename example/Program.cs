@@ -10,7 +10,7 @@ public static class Host
 	public const string Help =
 		"commands: click NAME | press NAME | release NAME | slide NAME VALUE | hover NAME | leave NAME\n" +
 		"          drag X Y DX DY | pinch X Y DELTA | tap X Y | wait SECONDS | show NAME\n" +
-		"screen points are pixels from the bottom left of a " + "1024x768 screen; start with: click Start\n";
+		"screen points are pixels from the bottom left of a 1024x768 screen; start with: click Start\n";
 
 	public static void Main()
 	{
